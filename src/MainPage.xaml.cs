@@ -1,0 +1,69 @@
+using System.Threading;
+using Terminal;
+
+namespace Terminal;
+
+public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
+{
+  /// <summary>
+  /// Relative path, resolved against the process's current working directory rather than the app
+  /// bundle.
+  /// </summary>
+  private string path = "..\\logger.txt";
+
+  public MainPage()
+  {
+    InitializeComponent();
+  }
+
+  private async void ReadFile()
+  {
+    // A missing file leaves the shown text unchanged.
+    if (!File.Exists(path))
+    {
+      return;
+    }
+
+    string terminalText = await File.ReadAllTextAsync(path);
+
+    // Only a length change triggers a refresh, so an edit that keeps the same length is not shown.
+    if (terminalText.Length == terminal.Text.Length)
+    {
+      return;
+    }
+
+    if (DeviceInfo.Current.Platform == DevicePlatform.WinUI)
+    {
+      // Label text is set on the UI thread because ReadFile runs on a background thread.
+      Application.Current.Dispatcher.Dispatch(() =>
+      {
+        terminal.Text = terminalText;
+      });
+    }
+    else
+    {
+      MainThread.BeginInvokeOnMainThread(() =>
+      {
+        terminal.Text = terminalText;
+      });
+    }
+  }
+
+  protected override void OnAppearing()
+  {
+    base.OnAppearing();
+
+    Thread thread = new(StartTimer);
+    thread.Start();
+  }
+
+  private async void StartTimer()
+  {
+    while (true)
+    {
+      ReadFile();
+      // Sets the polling interval to half a second.
+      Thread.Sleep(500);
+    }
+  }
+}
