@@ -9,7 +9,7 @@ public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
   /// Relative path, resolved against the process's current working directory rather than the app
   /// bundle.
   /// </summary>
-  private string path = "..\\logger.txt";
+  private string path = "../logger.txt";
 
   public MainPage()
   {
