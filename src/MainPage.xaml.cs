@@ -11,6 +11,9 @@ public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
   /// </summary>
   private string path = "../logger.txt";
 
+  /// <summary>Set once the polling thread has started; later appearances share it.</summary>
+  private bool polling;
+
   public MainPage()
   {
     InitializeComponent();
@@ -24,7 +27,16 @@ public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
       return;
     }
 
-    string terminalText = await File.ReadAllTextAsync(path);
+    string terminalText;
+    try
+    {
+      terminalText = await File.ReadAllTextAsync(path);
+    }
+    catch (IOException)
+    {
+      // A file held open by the logger, or deleted after the check, is read on the next poll.
+      return;
+    }
 
     // Only a length change triggers a refresh, so an edit that keeps the same length is not shown.
     if (terminalText.Length == terminal.Text.Length)
@@ -53,6 +65,11 @@ public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
   {
     base.OnAppearing();
 
+    if (polling)
+    {
+      return;
+    }
+    polling = true;
     Thread thread = new(StartTimer);
     thread.Start();
   }

@@ -32,5 +32,13 @@ public class MainPageTests
     Assert.True(SpinWait.SpinUntil(() => terminal.Text == "first line\n", TimeSpan.FromSeconds(30)));
     File.AppendAllText(log, "second line\n");
     Assert.True(SpinWait.SpinUntil(() => terminal.Text == "first line\nsecond line\n", TimeSpan.FromSeconds(30)));
+
+    // While the logger holds the file locked, polls fail and the app goes on.
+    using (var writer = new StreamWriter(new FileStream(log, FileMode.Append, FileAccess.Write, FileShare.None)))
+    {
+      writer.Write("third line\n");
+      Thread.Sleep(2000);
+    }
+    Assert.True(SpinWait.SpinUntil(() => terminal.Text == "first line\nsecond line\nthird line\n", TimeSpan.FromSeconds(30)));
   }
 }
