@@ -1,6 +1,6 @@
 namespace Terminal;
 
-public partial class AppShell : global::Microsoft.Maui.Controls.Shell
+public partial class AppShell : Shell
 {
   /// <summary>
   /// Builds the shell from AppShell.xaml, with the flyout disabled.

@@ -3,7 +3,7 @@ using Terminal;
 
 namespace Terminal;
 
-public partial class MainPage : global::Microsoft.Maui.Controls.ContentPage
+public partial class MainPage : ContentPage
 {
   /// <summary>
   /// Relative path, resolved against the process's current working directory rather than the app
