@@ -2,7 +2,6 @@ namespace Terminal;
 
 public static class MauiProgram
 {
-#nullable disable
   public static MauiApp CreateMauiApp()
   {
     // Registers the bundled Open Sans files under alias names usable as FontFamily.
